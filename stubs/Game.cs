@@ -1,12 +1,9 @@
-/*
- * Stand-in for the game, which supplies these types at run time: only the members the mod calls.
- */
+// Stand-in for the game, which supplies these types at run time.
 using System;
 using System.Collections.Generic;
 
 namespace Verse
 {
-    public class Def { public string defName; }
     public class HediffCompProperties { public Type compClass; }
     public class Hediff { public float Severity; public Pawn pawn; }
     public class Pawn { public RimWorld.Pawn_GeneTracker genes; public string LabelShort; }
@@ -30,7 +27,7 @@ namespace Verse
     }
     public static class Scribe_Values
     {
-        public static void Look<T>(ref T value, string label, T defaultValue = default)
+        public static void Look<T>(ref T value, string label, T defaultValue)
         {
             if (Scribe.mode == LoadSaveMode.Saving) Scribe.values[label] = value;
             else if (Scribe.mode == LoadSaveMode.LoadingVars) value = Scribe.values.TryGetValue(label, out var v) ? (T)v : defaultValue;
@@ -40,8 +37,8 @@ namespace Verse
 
 namespace RimWorld
 {
-    public class XenotypeDef : Verse.Def { }
-    public class MessageTypeDef : Verse.Def { }
+    public class XenotypeDef { public string defName; }
+    public class MessageTypeDef { }
     public static class MessageTypeDefOf { public static MessageTypeDef NeutralEvent = new MessageTypeDef(); }
     public class Pawn_GeneTracker
     {
