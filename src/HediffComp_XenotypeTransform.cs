@@ -20,18 +20,18 @@ namespace BelneNor.LasPlagas
             if (!transformed && Pawn != null && parent.Severity >= 1.0f)
             {
                 System.Random randm = new System.Random();
-                float rng = (float)randm.NextDouble();
+                float roll = (float)randm.NextDouble();
                 bool foundProbability = false;
                 int counter = 0;
                 // Stays 0 if the roll exceeds the weight total, so the first xenotype is the
                 // fallback.
                 int indexOfChosenxenotype = 0;
                 float combinedValue = 0;
-                foreach (float probbatility in Props.probabilities) {
-                    combinedValue += probbatility;
+                foreach (float probability in Props.probabilities) {
+                    combinedValue += probability;
                     // The first running total at or above the roll wins. For example, weights 0.2
                     // and 0.5 with a roll of 0.6 give totals 0.2 and 0.7, choosing index 1.
-                    if (combinedValue >= rng && !foundProbability) {
+                    if (combinedValue >= roll && !foundProbability) {
                         foundProbability = true;
                         indexOfChosenxenotype = counter;
                     }
