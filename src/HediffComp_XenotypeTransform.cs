@@ -19,8 +19,7 @@ namespace BelneNor.LasPlagas
             // Trigger transforming
             if (!transformed && Pawn != null && parent.Severity >= 1.0f)
             {
-                System.Random randm = new System.Random();
-                float roll = (float)randm.NextDouble();
+                float roll = (float)new System.Random().NextDouble();
                 bool foundProbability = false;
                 int counter = 0;
                 // Stays 0 if the roll exceeds the weight total, so the first xenotype is the
